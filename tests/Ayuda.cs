@@ -1,0 +1,39 @@
+// Drives the game as a user does: the host's own scenes and commands, in a fresh data folder.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Ayuda {
+	public static string datos;
+
+	public static void Iniciar(string escena) {
+		datos = Path.Combine(Path.GetTempPath(), "juego-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(datos);
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", datos);
+		Time.timeScale = 1;
+		Motor.salir = false;
+		Escenas.Registrar();
+		Motor.Cargar(escena);
+		Ejecutar("wait 0.02");
+	}
+
+	public static void Ejecutar(params string[] lineas) {
+		foreach (string l in lineas) Programa.Ejecutar(l, TextWriter.Null);
+	}
+
+	public static ElementoGUI Elemento(string texto) { return GUI.elementos.First(e => e.texto == texto); }
+
+	public static bool Hay(string texto) { return GUI.elementos.Any(e => e.texto == texto); }
+
+	// A click on the centre of what the last frame drew with this text, then a frame to show the result.
+	public static void Pulsar(string texto) {
+		Rect r = Elemento(texto).rect;
+		Ejecutar(FormattableString.Invariant($"click {r.x + r.width / 2} {r.y + r.height / 2}"), "wait 0.02");
+	}
+
+	public static T De<T>(string objeto) where T : Component { return GameObject.Find(objeto).GetComponent<T>(); }
+}
