@@ -71,7 +71,7 @@ public class ColocarObjetos : MonoBehaviour //coloca los coches o motos rivales 
 				temp = Instantiate(objeto, new Vector3(-aux.size.x*sepH*j,0, -aux.size.z*sepV*i) + transform.position, Quaternion.identity) as GameObject; //se guarda en temp el objeto que se ha creado al foco del simulador y se le resta dependiendo de los espacios entre coches la posición a la que se le mueve
 				// Names must start with Car or Mot, because BajarVelocidad picks the AI script
 				// from the first three letters.
-				temp.name = cad+"Comput"+(i*filas+j);//se le pone él nombre
+				temp.name = cad+"Comput"+(i*columnas+j);//se le pone él nombre
 				temp.transform.parent=transform;//se le coloca como hijo de nuestro objeto(que no coche todo esto sucede en vacio sin visibilidad)
 				if(objeto.name=="MotoIA"){//comprueja de nuevo para poner la velocidad al coche
 					codigoMoto = temp.GetComponent<AIMoto_Script>();//cogo el código de esa instancia concreta de la clase
