@@ -15,6 +15,7 @@ static class Ayuda {
 		Directory.CreateDirectory(datos);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", datos);
 		Time.timeScale = 1;
+		Input.acceleration = Vector3.zero;
 		Motor.salir = false;
 		Escenas.Registrar();
 		Motor.Cargar(escena);
@@ -25,7 +26,8 @@ static class Ayuda {
 		foreach (string l in lineas) Programa.Ejecutar(l, TextWriter.Null);
 	}
 
-	public static ElementoGUI Elemento(string texto) { return GUI.elementos.First(e => e.texto == texto); }
+	// By its text, or by its style written as "[style]".
+	public static ElementoGUI Elemento(string texto) { return GUI.elementos.First(e => e.texto == texto || "[" + e.estilo + "]" == texto); }
 
 	public static bool Hay(string texto) { return GUI.elementos.Any(e => e.texto == texto); }
 
@@ -34,6 +36,19 @@ static class Ayuda {
 		Rect r = Elemento(texto).rect;
 		Ejecutar(FormattableString.Invariant($"click {r.x + r.width / 2} {r.y + r.height / 2}"), "wait 0.02");
 	}
+
+	// A race scene with the choice that the menu saves, in English.
+	public static void Carrera(string escena, string coche, int tipoCarrera) {
+		Iniciar("logo");
+		PlayerPrefs.SetString("cadCocheSeleccionado", coche);
+		PlayerPrefs.SetInt("tipoCarrera", tipoCarrera);
+		PlayerPrefs.SetInt("Lenguaje", 1);
+		Motor.Cargar(escena);
+		Ejecutar("wait 0.02");
+	}
+
+	// A tap on the countdown, then the words go by until the race starts.
+	public static void Empezar() { Ejecutar("touch 400 240", "wait 6.1"); }
 
 	public static T De<T>(string objeto) where T : Component { return GameObject.Find(objeto).GetComponent<T>(); }
 }
