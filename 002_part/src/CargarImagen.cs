@@ -51,21 +51,22 @@ public class CargarImagen : MonoBehaviour {
 			if ( GUI.Button( new Rect( 0,0, Screen.width*0.1f, Screen.height*0.1f),"Salir")) 	{
 	           Application.LoadLevel ("menu0");  
 			}
-			// Each press moves num by four and reloads every slot. A number with no file leaves
+			// num is one past the shown page: "->" loads the next four files and "<-" the four
+			// before the shown page, each into the slots in order. A number with no file leaves
 			// its slot null.
 			if ( GUI.Button( new Rect(0, Screen.height*  0.2f, Screen.width*0.1f,Screen.height*0.8f ),"<-" ) ) {
-				
+				num-=8;
 	            for(int i=0;i<4;i++){
-					num--;
 					CargaFichero();
 					textu[i]=textub;	
+					num++;
 				}
 	        }
 			if ( GUI.Button( new Rect( Screen.width*  0.9f,0, Screen.width*0.1f,Screen.height),"->") ) {
 	            for(int i=0;i<4;i++){
-					num++;
 					CargaFichero();
 					textu[i]=textub;
+					num++;
 				}
 			}
 
