@@ -36,7 +36,7 @@ namespace UnityEngine {
 			return absoluto;
 		}
 
-		static string Nombre(Texture t) { return t ? t.name + " " + t.width + "x" + t.height : "(none)"; }
+		static string Nombre(Texture t) { return t ? (t.name + " " + t.width + "x" + t.height).Trim() : "(none)"; }
 
 		// True when the frame's click, not yet used, falls in the rect; it is then used up.
 		static bool Pulsado(Rect absoluto) {
