@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum KeyCode { Escape, K, Space }
+	public enum KeyCode { Escape, K }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended }
 

@@ -10,7 +10,7 @@ namespace UnityEngine {
 		public bool isTrigger;
 
 		// The world box around the transform's position; rotation is ignored.
-		public Bounds bounds { get { return new Bounds(transform.position + center, size); } }
+		internal Bounds bounds { get { return new Bounds(transform.position + center, size); } }
 
 		internal bool Solapa(Collider otro) {
 			Bounds a = bounds, b = otro.bounds;

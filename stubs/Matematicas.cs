@@ -16,8 +16,8 @@ namespace UnityEngine {
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public float magnitude { get { return MathF.Sqrt(x * x + y * y + z * z); } }
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+		internal float magnitude { get { return MathF.Sqrt(x * x + y * y + z * z); } }
+		internal Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -114,7 +114,7 @@ namespace UnityEngine {
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-		public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
+		internal bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
 
 		public override string ToString() {
 			return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#}, {3:0.#})", x, y, width, height);
@@ -124,8 +124,8 @@ namespace UnityEngine {
 	public struct Bounds {
 		public Vector3 center, size;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-		public Vector3 min { get { return center - size / 2; } }
-		public Vector3 max { get { return center + size / 2; } }
+		internal Vector3 min { get { return center - size / 2; } }
+		internal Vector3 max { get { return center + size / 2; } }
 	}
 
 	public static class Mathf {

@@ -48,7 +48,7 @@ namespace UnityEngine {
 			}
 		}
 
-		public bool activeInHierarchy { get { return activo && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { return activo && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActiveRecursively(bool valor) {
 			foreach (Transform hijo in transform.hijos) hijo.gameObject.SetActiveRecursively(valor);

@@ -52,7 +52,7 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public float volume = 1;
-		public int reproducciones;
+		internal int reproducciones;
 		public void Play() { reproducciones++; }
 	}
 

@@ -3,13 +3,13 @@
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum Space { World, Self }
+	public enum Space { World }
 
 	public class Transform : Component {
 		Transform padre;
 		internal List<Transform> hijos = new List<Transform>();
-		public Vector3 localPosition;
-		public Quaternion localRotation = Quaternion.identity;
+		internal Vector3 localPosition;
+		internal Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		public Transform parent {
@@ -54,10 +54,7 @@ namespace UnityEngine {
 			foreach (Transform hijo in hijos.ToArray()) hijo.parent = null;
 		}
 
-		public void Rotate(float x, float y, float z, Space espacio) {
-			if (espacio == Space.World) rotation = Quaternion.Euler(new Vector3(x, y, z)) * rotation;
-			else Rotate(new Vector3(x, y, z));
-		}
+		public void Rotate(float x, float y, float z, Space espacio) { rotation = Quaternion.Euler(new Vector3(x, y, z)) * rotation; }
 
 		public void Rotate(Vector3 angulos) { localRotation = localRotation * Quaternion.Euler(angulos); }
 
