@@ -34,8 +34,10 @@ static class Ayuda {
 	// A click on the centre of what the last frame drew with this text, then a frame to show the result.
 	public static void Pulsar(string texto) {
 		Rect r = Elemento(texto).rect;
-		Ejecutar(FormattableString.Invariant($"click {r.x + r.width / 2} {r.y + r.height / 2}"), "wait 0.02");
+		Ejecutar(Clic(r.x + r.width / 2, r.y + r.height / 2), "wait 0.02");
 	}
+
+	public static string Clic(float x, float y) { return FormattableString.Invariant($"click {x} {y}"); }
 
 	// A race scene with the choice that the menu saves, in English.
 	public static void Carrera(string escena, string coche, int tipoCarrera) {

@@ -148,7 +148,7 @@ public class CarreraTests {
 		Ejecutar("wait 1");
 		Assert.Equal(t, Time.time);
 		Rect[] barras = GUI.elementos.Where(e => e.tipo == "Slider").Select(e => e.rect).ToArray();
-		Ejecutar(FormattableStringClic(barras[0].x + barras[0].width - 1, barras[0].y + 1), FormattableStringClic(barras[1].x, barras[1].y + 1));
+		Ejecutar(Clic(barras[0].x + barras[0].width - 1, barras[0].y + 1), Clic(barras[1].x, barras[1].y + 1));
 		Pulsar("CONTINUE");
 		Assert.Equal(1, Time.timeScale);
 		Assert.InRange(De<PlayerCar_Script>("CocheWRC").sensH, 9.9f, 10);
@@ -169,8 +169,6 @@ public class CarreraTests {
 		Pulsar("LEAVE");
 		Assert.Equal("menu0", Application.loadedLevelName);
 	}
-
-	static string FormattableStringClic(float x, float y) { return System.FormattableString.Invariant($"click {x} {y}"); }
 
 	[Fact]
 	public void ViewButtonCyclesSevenViewsAndTheLastIsSaved() {
