@@ -90,8 +90,8 @@ public static class Escenas {
 			PlayerCar_Script codigo = nombre == "moto" ? v.AddComponent<MotoScriptJ>() : v.AddComponent<PlayerCar_Script>();
 			codigo.enabled = false;
 			Caja(Objeto("Carroceria", v.transform.position, v.transform), new Vector3(2, 1, 4), false).gameObject.tag = "CronoCoche";
-			Objeto("vistaCamara", new Vector3(-50, 1, -10), v.transform);
-			Objeto("vistaExterior", new Vector3(-50, 3, -16), v.transform);
+			Objeto("vistaCamara", v.transform.position + new Vector3(0, 1, 0), v.transform);
+			Objeto("vistaExterior", v.transform.position + new Vector3(0, 3, -6), v.transform);
 			v.active = false;
 			return v;
 		}).ToArray();
