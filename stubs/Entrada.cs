@@ -17,7 +17,7 @@ namespace UnityEngine {
 		public static Touch[] touches { get; private set; } = new Touch[0];
 		public static Vector3 acceleration { get; set; }
 		// The click of this frame, in GUI pixels from the top left; null when there is none.
-		public static Vector2? clic { get; private set; }
+		internal static Vector2? clic { get; private set; }
 
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int indice) { return touches[indice]; }

@@ -37,8 +37,7 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody : Component {
-		internal bool dormido;
-		public void Sleep() { dormido = true; }
+		public void Sleep() { } // no simulation here, so nothing moves it
 	}
 
 	public struct Ray {

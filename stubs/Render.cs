@@ -52,8 +52,7 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public float volume = 1;
-		internal int reproducciones;
-		public void Play() { reproducciones++; }
+		public void Play() { } // no sound here
 	}
 
 	public class AudioListener : Behaviour {
