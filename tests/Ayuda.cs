@@ -1,5 +1,6 @@
 // Drives the game as a user does: the host's own scenes and commands, in a fresh data folder.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -14,6 +15,8 @@ static class Ayuda {
 		datos = Path.Combine(Path.GetTempPath(), "juego-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(datos);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", datos);
+		// The tests look for the English labels, whatever the machine's language.
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 		Time.timeScale = 1;
 		Input.acceleration = Vector3.zero;
 		Motor.salir = false;
