@@ -36,6 +36,8 @@ public class CarreraTests {
 		Assert.Equal(new[] { "CarComput0", "CarComput1", "CarComput2", "CarComput3", "CarComput4", "CarComput5" }, rivales.OrderBy(n => n));
 
 		Carrera("escena1", "CocheWRC", 1);
+		// Only the four templates: no rival was cloned.
+		Assert.Equal(4, GameObject.FindGameObjectsWithTag("CarComputer").Length);
 		Ejecutar("touch 400 240");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("CarComputer"));
 
