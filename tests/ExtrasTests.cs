@@ -67,15 +67,22 @@ public class ExtrasTests {
 		Carrera("escena1", "CocheWRC", 0);
 		Assert.InRange(De<MideBezier>("Curva").dist, 313, 314.2f);
 		Color[] colores = { Color.red, Color.white, Color.yellow, Color.green, Color.magenta, Color.cyan };
-		Color color = GameObject.Find("CarComput3").renderer.material.color;
-		Assert.Contains(color, colores);
-		Assert.Equal(color, GameObject.Find("CarComput3/Sphere").renderer.material.color);
+		GameObject[] ia = GameObject.FindGameObjectsWithTag("CarComputer");
+		Assert.Equal(10, ia.Length);
+		foreach (GameObject g in ia) {
+			Assert.Contains(g.renderer.material.color, colores);
+			Assert.Equal(g.renderer.material.color, g.transform.Find("Sphere").renderer.material.color);
+		}
+		// Ten alike at random is about one run in ten million.
+		Assert.True(ia.Select(g => g.renderer.material.color).Distinct().Count() > 1);
 		Receptor receptor = GameObject.Find("Main Camera/Inicio").AddComponent<Receptor>();
-		Ejecutar("touch 400 240", "wait 4.9");
+		Ejecutar("touch 400 240", "wait 2.9");
 		Assert.Equal(1, receptor.veces);
 		Assert.Equal("50", De<GUIText>("Fps").text);
-		Assert.InRange(De<GUITexture>("Luces").color.a, 0.45f, 0.55f);
-		Assert.Equal(Time.time * 0.3f, De<Renderer>("Cartel").material.mainTextureOffset.y, 1);
+		// About 3 s into the 10 s fade: neither its start, 0, nor a GUITexture's default, 0.5.
+		Assert.InRange(De<GUITexture>("Luces").color.a, 0.25f, 0.35f);
+		// The offset is set a frame before Time.time moves on: 0.006 behind.
+		Assert.Equal(Time.time * 0.3f, De<Renderer>("Cartel").material.mainTextureOffset.y, 0.007f);
 	}
 
 	[Fact]
