@@ -94,11 +94,13 @@ public class CarreraTests {
 	public void ALapCountsOnlyAfterTheCheckpointAndATimeTrialRecordAddsALap() {
 		Carrera("escena2", "Car75", 1);
 		Empezar();
+		Assert.Equal("rojo", De<Renderer>("Semaforo").material.mainTexture.name);
 		Pasar("Car75", "MetaBloque");
 		Ejecutar("wait 1");
 		Pasar("Car75", "MetaBloque");
 		Assert.True(Hay("lap: 1/2"));
 		Pasar("Car75", "Control");
+		Assert.Equal("verde", De<Renderer>("Semaforo").material.mainTexture.name);
 		Ejecutar("wait 1");
 		Pasar("Car75", "MetaBloque");
 		Assert.True(Hay("lap: 2/3"));

@@ -9,8 +9,8 @@ public class CronoControl : MonoBehaviour // script que avisa al semáforo de en
 	void Start()
 	{
 		codigoSemaforo=semaforo.GetComponent<SemaforCambiarC>();
-		// The light gets state 1 both here and when the car passes.
-		codigoSemaforo.cambiarColor(1);//se avisa al semaforo del estado de la casilla
+		// Red, state 0, until the car passes; state 1 is green.
+		codigoSemaforo.cambiarColor(0);//se avisa al semaforo del estado de la casilla
 	}
 	
 	void OnTriggerEnter(Collider other)//cuando el coche del jugador pasa por la casilla se activa y se avisa al semaforo
