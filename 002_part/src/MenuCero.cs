@@ -159,10 +159,10 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 		Application.Quit ();
 	}  // END  if (result== 1000
 
-	if( Input.GetKey(KeyCode.Escape)) {
+	if( Input.GetKeyDown(KeyCode.Escape)) {
 
 			// Escape quits from the main menu; from any submenu it returns to the main menu and
-			// hides the help textures.
+			// hides the help textures. A held key acts once.
 			if (indMenu == 0) {
 				result= 1000;
 				int score = PlayerPrefs.GetInt("Player Score");
