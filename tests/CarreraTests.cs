@@ -172,6 +172,13 @@ public class CarreraTests {
 		Pulsar("[pausa]");
 		Pulsar("LEAVE");
 		Assert.Equal("menu0", Application.loadedLevelName);
+
+		Motor.Cargar("escena1");
+		Ejecutar("wait 0.02");
+		Pulsar("[pausa]");
+		Ejecutar("key Escape");
+		Assert.Equal("menu0", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

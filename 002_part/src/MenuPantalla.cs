@@ -138,6 +138,7 @@ public class MenuPantalla : MonoBehaviour {
 		// salirOk is never cleared, so once Escape is seen menu0 loads.
 		if (Input.GetKey(KeyCode.Escape)){salirOk=true;}
 		if (salirOk){
+			Time.timeScale = rTiempoScale;	//recupera escala de tiempo normal
 			Application.LoadLevel("menu0");
 		}
 	}
