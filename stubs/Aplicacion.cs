@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { Android, WindowsWebPlayer }
+	public enum RuntimePlatform { Android, IPhonePlayer, WindowsWebPlayer }
 
 	public enum SystemLanguage { English, French, Spanish }
 

@@ -42,8 +42,10 @@ public class SalvaPantalla : MonoBehaviour {
 		}
 		
 		Screen.showCursor=false;
-		// A bare filename is passed here. The check above assumes it lands in persistentDataPath.
-		Application.CaptureScreenshot("Screen"+nombre+".png");
+		// A phone saves a bare filename in persistentDataPath, where the check above looks; other
+		// platforms need the whole path.
+		if (Application.platform==RuntimePlatform.Android || Application.platform==RuntimePlatform.IPhonePlayer) ruta="";
+		Application.CaptureScreenshot(ruta+"Screen"+nombre+".png");
 
 		Screen.showCursor=true;
 		disparando=false;
