@@ -95,6 +95,11 @@ public class CarreraTests {
 		Carrera("escena2", "Car75", 1);
 		Empezar();
 		Assert.Equal("rojo", De<Renderer>("Semaforo").material.mainTexture.name);
+		// Another vehicle finishes the two laps before the player's record makes them three.
+		GameObject otro = new GameObject("Otro");
+		otro.AddComponent<Collider>().size = new Vector3(2, 1, 4);
+		otro.tag = "Crono";
+		for (int i = 0; i < 3; i++) Pasar("Otro", "MetaBloque");
 		Pasar("Car75", "MetaBloque");
 		Ejecutar("wait 1");
 		Pasar("Car75", "MetaBloque");
@@ -105,6 +110,14 @@ public class CarreraTests {
 		Pasar("Car75", "MetaBloque");
 		Assert.True(Hay("lap: 2/3"));
 		Assert.True(Hay("NEW RECORD!! "));
+		// Once finished it is not timed again, so two slower laps end the race second.
+		Pasar("Otro", "MetaBloque");
+		for (int i = 0; i < 2; i++) {
+			Pasar("Car75", "Control");
+			Ejecutar("wait 3");
+			Pasar("Car75", "MetaBloque");
+		}
+		Assert.Contains(GUI.elementos, e => e.texto.StartsWith("your position2 "));
 	}
 
 	[Fact]

@@ -344,8 +344,8 @@ public class Cronometro : MonoBehaviour {
                     if (other.tag == "CronoCoche")
                         return;
 
-                // A vehicle that finished is not timed again.
-                if (nv[navebuscar] == vueltasTope)
+                // A vehicle that finished is not timed again, even when a record adds a lap.
+                if (listaPosiciones.Contains(navebuscar))
                     return;
 
                 rtiempo = tiempos[navebuscar];
