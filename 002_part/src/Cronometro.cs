@@ -90,6 +90,7 @@ public class Cronometro : MonoBehaviour {
         listaTiempos.Clear();
         listaPosiciones.Clear();
         tiempos.Clear();
+        nv.Clear();
     }
 
     // Trata a la camara con los cambios de vista
