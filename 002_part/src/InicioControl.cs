@@ -40,6 +40,7 @@ public class InicioControl : MonoBehaviour {
 		// Length/3 is 4, so language 2 starts at index 8; the language index comes from MenuCero,
 		// which stores it before loading this scene.
 		npalabras=cadenaLenguajes.Length/3*indLenguaje;
+		this.transform.guiText.text=cadenaLenguajes[npalabras];
 		cocheElegido		=PlayerPrefs.GetString("cadCocheSeleccionado");
 		codigo	=Camera.mainCamera.transform.GetComponent<SmoothFollow>();	
 		codigoMenu=GameObject.Find("Menu").GetComponent<MenuPantalla>();	
@@ -73,8 +74,8 @@ public class InicioControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Awake runs before Start, so npalabras is still 0 here and this first text always comes from
-	/// the first language row.
+	/// Awake runs before Start, so npalabras is still 0 here and this first text comes from the
+	/// first language row until Start puts the chosen language's.
 	/// </summary>
 	void Awake () {
 		this.transform.guiText.text=cadenaLenguajes[npalabras];
