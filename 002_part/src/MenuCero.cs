@@ -164,7 +164,6 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 			// Escape quits from the main menu; from any submenu it returns to the main menu and
 			// hides the help textures. A held key acts once.
 			if (indMenu == 0) {
-				result= 1000;
 				int score = PlayerPrefs.GetInt("Player Score");
 				score++;
 				PlayerPrefs.SetInt("Player Score", score);
