@@ -6,6 +6,7 @@ public class MostrarVehiculo : MonoBehaviour {
 	int nvertices = 0;
 	bool flag = true;
 	int np;
+	Vector3 dir = Vector3.zero;
 
 	// Use this for initialization
 	void Start () {
@@ -22,9 +23,7 @@ public class MostrarVehiculo : MonoBehaviour {
 		transform.LookAt(miraa[index].transform);
 		
 		
-		Vector3 dir = Vector3.zero;
-		// Starts from zero each frame, so dir is only a fraction of the acceleration, deltaTime /
-		// 0.5 of it, and not a smoothed running value.
+		// dir follows the acceleration, smoothed over about half a second.
 		dir = Vector3.Lerp(dir, Input.acceleration, Time.deltaTime / 0.5f);
 		
 		float rollDeterminado,pitchDeterminado;
