@@ -479,14 +479,18 @@ public class Cronometro : MonoBehaviour {
             string c = string.Empty;
             float t = 0;
             c = string.Empty;
-            // Reads in the order GrabarDatos writes: car name, time, earned laps.
-            c = br.ReadString();
-            t = br.ReadSingle();
-            vueltasConseguidas = br.ReadInt32();
-            mejortiempo = t;
-            cadMejorTiempo = ToTime(mejortiempo);
-            mejorcoche = c;
-            infoMeta = "(r)" + ToTime(t);
+            try {
+                // Reads in the order GrabarDatos writes: car name, time, earned laps.
+                c = br.ReadString();
+                t = br.ReadSingle();
+                vueltasConseguidas = br.ReadInt32();
+                mejortiempo = t;
+                cadMejorTiempo = ToTime(mejortiempo);
+                mejorcoche = c;
+                infoMeta = "(r)" + ToTime(t);
+            } catch (System.Exception) {
+                // A truncated or corrupt file counts as no record.
+            }
             fs.Close();
         }
     }

@@ -444,16 +444,22 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 		 vueltasConseguidas=0;
 		 if( f.Exists)
 		{
-				// The file was checked to exist, so OpenOrCreate only opens it. A truncated file
-				// makes the reads throw before Close is called.
+				// The file was checked to exist, so OpenOrCreate only opens it. A truncated or
+				// corrupt file reads as no record, and the file is still closed.
 				System.IO.FileStream   file = new System.IO.FileStream (carpeta,System.IO.FileMode.OpenOrCreate,System.IO.FileAccess.ReadWrite);
 			 	print ("000000000000"+carpeta);
 				System.IO.BinaryReader reader = new System.IO.BinaryReader (file); 
 				print ("11111111"+carpeta);
 				 cocheLeido=string.Empty ;
+				try {
 				 cocheLeido=reader.ReadString();
 				 tiempoLeido=reader.ReadSingle() ;
 				 vueltasConseguidas=reader.ReadInt32() ;
+				} catch (System.Exception) {
+				 cocheLeido=string.Empty;
+				 tiempoLeido=0;
+				 vueltasConseguidas=0;
+				}
 					print("OOOOOOOO       "+cocheLeido+" :.:.::.:: "+tiempoLeido.ToString());
 				reader.Close ();
 				file.Close ();
