@@ -413,9 +413,8 @@ public class Cronometro : MonoBehaviour {
             return " ";
 
         System.TimeSpan time = System.TimeSpan.FromSeconds((double)hours);
-        // Minutes wrap at 60 and the third field is milliseconds printed with at least two digits,
-        // e.g. 83.456 s gives "1:23:456".
-        return string.Format("{0}:{1:00}:{2:00}", time.Minutes, time.Seconds, time.Milliseconds);
+        // Whole minutes, seconds and milliseconds in three digits, e.g. 83.456 s gives "1:23:456".
+        return string.Format("{0}:{1:00}:{2:000}", (int)time.TotalMinutes, time.Seconds, time.Milliseconds);
     }
 
     // Pasa la variable float a string en el formato hora corto
@@ -425,7 +424,7 @@ public class Cronometro : MonoBehaviour {
 
         System.TimeSpan time = System.TimeSpan.FromSeconds((double)hours);
 
-        return string.Format("{0}:{1:00}", time.Minutes, time.Seconds);
+        return string.Format("{0}:{1:00}", (int)time.TotalMinutes, time.Seconds);
     }
 
     // Guarda partida

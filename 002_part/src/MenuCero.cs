@@ -475,7 +475,7 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 				if (hours>9.99999999E8) return " " ;
   // create a 'TimeSpan' from the 'hours'
   var span = System.TimeSpan.FromSeconds(hours);
-  return string.Format("{0}:{1:00}:{2:00}",span.Minutes,span.Seconds,span.Milliseconds);
+  return string.Format("{0}:{1:00}:{2:000}",(int)span.TotalMinutes,span.Seconds,span.Milliseconds);
 }
 
 } // END CLASS
