@@ -407,22 +407,22 @@ public class Cronometro : MonoBehaviour {
     }
 
     // Pasa la variable float a string en el formato hora
-    string ToTime(double hours) {
+    string ToTime(double segundos) {
         // Values above about 1e9 are the "no time yet" sentinel and show as a blank.
-        if (hours > 9.99999999e8)
+        if (segundos > 9.99999999e8)
             return " ";
 
-        System.TimeSpan time = System.TimeSpan.FromSeconds((double)hours);
+        System.TimeSpan time = System.TimeSpan.FromSeconds(segundos);
         // Whole minutes, seconds and milliseconds in three digits, e.g. 83.456 s gives "1:23:456".
         return string.Format("{0}:{1:00}:{2:000}", (int)time.TotalMinutes, time.Seconds, time.Milliseconds);
     }
 
     // Pasa la variable float a string en el formato hora corto
-    string ToTimeCorto(double hours) {
-        if (hours > 9.99999999e8)
+    string ToTimeCorto(double segundos) {
+        if (segundos > 9.99999999e8)
             return " ";
 
-        System.TimeSpan time = System.TimeSpan.FromSeconds((double)hours);
+        System.TimeSpan time = System.TimeSpan.FromSeconds(segundos);
 
         return string.Format("{0}:{1:00}", (int)time.TotalMinutes, time.Seconds);
     }

@@ -468,13 +468,13 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 		}
 
 			/// <summary>
-			/// Takes seconds despite the parameter name; values above 999999999 return a blank. For
-			/// example 83.5 gives "1:23:500", with the milliseconds printed in full.
+			/// Values above 999999999 return a blank. For example 83.5 seconds gives "1:23:500",
+			/// with the milliseconds printed in full.
 			/// </summary>
-			string ToTime( double hours) {
-				if (hours>9.99999999E8) return " " ;
-  // create a 'TimeSpan' from the 'hours'
-  var span = System.TimeSpan.FromSeconds(hours);
+			string ToTime( double segundos) {
+				if (segundos>9.99999999E8) return " " ;
+  // create a 'TimeSpan' from the 'segundos'
+  var span = System.TimeSpan.FromSeconds(segundos);
   return string.Format("{0}:{1:00}:{2:000}",(int)span.TotalMinutes,span.Seconds,span.Milliseconds);
 }
 
