@@ -43,7 +43,7 @@ public class MenuCero : MonoBehaviour
 	private float 	movimiento;
 	private int 	nestrella=0;
 	int contador=0;
-	float que;
+	float xInicioToque;
 	string cadCredits;
 	int direc =0;
 	int tipoCarrera;
@@ -126,9 +126,9 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 			if (unTouch.position.y>Screen.height*.8f) return;
 			if (unTouch.position.y<Screen.height*.2f) return;
 			if (unTouch.phase==TouchPhase.Ended) {
-			// que holds where the touch began: a swipe starting on the right half changes the
-			// circuit, one on the left half changes the vehicle.
-			if (que>Screen.width/2) {
+			// xInicioToque holds where the touch began: a swipe starting on the right half changes
+			// the circuit, one on the left half changes the vehicle.
+			if (xInicioToque>Screen.width/2) {
 				circuitoSeleccionado += direc;
 				// The selection wraps at both ends, so swiping left from the first item selects
 				// the last one.
@@ -142,11 +142,11 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 					nestrella=PlayerPrefs.GetInt(cadenaCoches[cocheSeleccionado]);
 
 					direc=0;
-				} // END  if (que>Screen.width/2) 
+				} // END  if (xInicioToque>Screen.width/2) 
 			}  
 
 			if (unTouch.phase==TouchPhase.Began) {
-				que=unTouch.position.x;
+				xInicioToque=unTouch.position.x;
 			}	
 		} else direc=0; // END  if (Input.touchCount > 0 )
 			 
@@ -386,14 +386,14 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 			int i;
 			// Fits a square into each half of the screen: the side is the smaller of 65% of the
 			// height and half the width, and the leftover space is split evenly as an offset.
-			float miancho=Screen.height*.65f;
-			float miAlto=Screen.width/2;
-		float menor=miancho;
-		if (miAlto<menor) menor=miAlto;
-		float 	miy = (miancho -menor)/2;
-		float 	miy2 = (miAlto -menor)/2;
+			float miAlto=Screen.height*.65f;
+			float miAncho=Screen.width/2;
+		float menor=miAlto;
+		if (miAncho<menor) menor=miAncho;
+		float 	miy = (miAlto -menor)/2;
+		float 	mix = (miAncho -menor)/2;
 
-		GUI.DrawTexture              (new Rect(miy2,miy+Screen.height*.2f,menor,menor),selTexture[cocheSeleccionado]);
+		GUI.DrawTexture              (new Rect(mix,miy+Screen.height*.2f,menor,menor),selTexture[cocheSeleccionado]);
 		if (nestrella>0) {
 			for(i=0;i<nestrella;i++)
 				GUI.Box (new Rect(Screen.width*.01f*i,
@@ -407,7 +407,7 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 			                  Screen.height*.15f),nestrella.ToString()) ; 
 		} // if nestrella
 			             
-		GUI.DrawTexture              (new Rect(miy2+Screen.width/2f,miy+Screen.height*.2f,menor,menor),circuitoTexture[circuitoSeleccionado]);
+		GUI.DrawTexture              (new Rect(mix+Screen.width/2f,miy+Screen.height*.2f,menor,menor),circuitoTexture[circuitoSeleccionado]);
 		if (tiempoLeido>0) {
 			for(i=0;i<vueltasConseguidas;i++)
 				GUI.Box (new Rect(Screen.width/2f+Screen.width*.03f*i,
