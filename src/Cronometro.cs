@@ -97,10 +97,9 @@ public class Cronometro : MonoBehaviour {
     public void trat() {
         // Replays the saved view index by stepping tratamientoVista that many times from indVista,
         // so the camera ends on the view saved in GrabarDatos.
-        int nv;
-        nv = PlayerPrefs.GetInt("vista");
+        int vista = PlayerPrefs.GetInt("vista");
 
-        for (int f = 0; f < nv; f++) {
+        for (int f = 0; f < vista; f++) {
             tratamientoVista();
         }
     }
@@ -206,25 +205,22 @@ public class Cronometro : MonoBehaviour {
     private void tratamientoVista() {
         // Views 0 to 2 are the follow, on-board and exterior cameras; 3 to 6 are the follow camera
         // pulled back by escalas; the index wraps from 6 back to 0.
-        int nv = 7;
         float[] escalas = { 1f, 1.1f, 1.2f, 1.4f, 2, 4, 8 };
 
         if (indVista < 3) {
             if (camara) {
-                string cad = string.Empty;
+                string nombreVista = "vistaCamara";
                 codigo2 = camara.GetComponent<SmoothFollow>();
                 codigo2.enabled = false;
-                cad = string.Empty;
-                cad = "vistaCamara";
                 if (indVista == 2)
-                    cad = "vistaExterior";
+                    nombreVista = "vistaExterior";
 
                 if (indVista == 0)
                     codigo2.enabled = true;
 
                 // Looks up the mount point on the followed vehicle; view 0 finds none by this name
                 // only if "vistaCamara" is missing, which just prints a message.
-                Transform manos = codigo2.target.transform.Find(cad);
+                Transform manos = codigo2.target.transform.Find(nombreVista);
 
                 if (!codigo2.enabled) {
                     if (codigoMenu) {
@@ -256,7 +252,7 @@ public class Cronometro : MonoBehaviour {
             }
         }
         indVista++;
-        if (indVista == nv)
+        if (indVista == escalas.Length)
             indVista = 0;
     }
 
@@ -351,20 +347,20 @@ public class Cronometro : MonoBehaviour {
 
                 rtiempo = tiempos[navebuscar];
                 nvueltas = nv[navebuscar];
-                float tiempoatal = Time.time - rtiempo;
+                float tiempoVuelta = Time.time - rtiempo;
 
-                infoMeta = (nvueltas + 1) + "/" + vueltasTope + " " + ToTime(tiempoatal) + " " + navebuscar;
+                infoMeta = (nvueltas + 1) + "/" + vueltasTope + " " + ToTime(tiempoVuelta) + " " + navebuscar;
                 if (other.tag == "CronoCoche") {
-                    listaTiempos.Add(tiempoatal);
+                    listaTiempos.Add(tiempoVuelta);
                     vuelta++;
 
-                    if (tiempoatal < mejortiempo) {
+                    if (tiempoVuelta < mejortiempo) {
                         // No star for the first lap ever set: mejortiempo still holds the 1e12
                         // sentinel until then.
                         if (mejortiempo < 1e8)
                             nestrella++;
 
-                        mejortiempo = tiempoatal;
+                        mejortiempo = tiempoVuelta;
                         mejorcoche = navebuscar;
                         cadMejorTiempo = ToTime(mejortiempo);
                         infoMeta = "NEW RECORD!! ";
@@ -372,8 +368,8 @@ public class Cronometro : MonoBehaviour {
                         if (tipoCarrera == 1)
                             vueltasTope++;
                     }
-                    if (tiempoatal < tuMejortiempo) {
-                        tuMejortiempo = tiempoatal;
+                    if (tiempoVuelta < tuMejortiempo) {
+                        tuMejortiempo = tiempoVuelta;
                         cadTuMejorTiempo = ToTime(tuMejortiempo);
                     }
 
@@ -477,7 +473,6 @@ public class Cronometro : MonoBehaviour {
             BinaryReader br = new BinaryReader(fs);
             string c = string.Empty;
             float t = 0;
-            c = string.Empty;
             try {
                 // Reads in the order GrabarDatos writes: car name, time, earned laps.
                 c = br.ReadString();
@@ -496,23 +491,17 @@ public class Cronometro : MonoBehaviour {
 
     // Actuliza la ventana con los mejores tiempos
     private void ActulizarVista() {
-        string nav;
         int f = 0;
 
         cad = string.Empty;
         cad2 = string.Empty;
-        float tpo;
         foreach (float d in listaTiempos) {
-            tpo = d;
-            cad2 += ToTime(tpo) + "\n";
+            cad2 += ToTime(d) + "\n";
         }
         foreach (KeyValuePair<string, float> k in tiempos) {
-            nav = k.Key;
-            float tiempo = k.Value;
-
             // The line number, time of last crossing since race start, and laps done for each
             // vehicle, in registration order.
-            cad += f + ") " + ToTime(tiempo - inicioTiempo) + " " + nv[nav] + "\n";
+            cad += f + ") " + ToTime(k.Value - inicioTiempo) + " " + nv[k.Key] + "\n";
             f++;
         }
     }
@@ -551,9 +540,7 @@ public class Cronometro : MonoBehaviour {
         int pos = 1;
 
         foreach (KeyValuePair<string, int> k in nv) {
-            int vueltas2 = k.Value;
-
-            if (vueltas2 >= vueltas)
+            if (k.Value >= vueltas)
                 pos++;
         }
         return pos;
@@ -565,11 +552,11 @@ public class Cronometro : MonoBehaviour {
         bool controlado = false;
 
         if (coch != "CronoCoche")
-            return controlado;
+            return false;
 
         // Without a CronoControl every player crossing counts.
         if (!control)
-            return !controlado;
+            return true;
 
         codigoSemaforo.cambiarColor(0);
 
@@ -577,8 +564,7 @@ public class Cronometro : MonoBehaviour {
         if (codigo.haPasado) {
             codigo.haPasado = false;
             controlado = true;
-        } else
-            controlado = false;
+        }
 
         return controlado;
     }
