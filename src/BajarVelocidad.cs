@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BajarVelocidad : MonoBehaviour //reduce la velocidad de los coches y motos de la IA al entrar en la zona
 {
-	private AICar_Script codigo2;
+	private AICar_Script codigoIA;
 	private AIMoto_Script codigoMoto;
 
 	
@@ -13,11 +13,11 @@ public class BajarVelocidad : MonoBehaviour //reduce la velocidad de los coches 
 			// The vehicle type is read from the first three letters of the root name, which
 			// ColocarObjetos sets to Car or Mot.
 			if(other.transform.root.name.ToString().Substring(0,3)=="Car"){
-				codigo2 = other.transform.root.GetComponent<AICar_Script>();
+				codigoIA = other.transform.root.GetComponent<AICar_Script>();
 				// Cars: the RPM cut becomes half the current RPM, e.g. 6000 RPM gives 3000, but
 				// only while the RPM still exceeds the current cut.
-				if(codigo2.EngineRPM-codigo2.MenosEngineRPM>0){
-					codigo2.MenosEngineRPM = codigo2.EngineRPM/2;
+				if(codigoIA.EngineRPM-codigoIA.MenosEngineRPM>0){
+					codigoIA.MenosEngineRPM = codigoIA.EngineRPM/2;
 				}
 				
 			}

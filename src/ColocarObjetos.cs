@@ -9,7 +9,7 @@ public class ColocarObjetos : MonoBehaviour //coloca los coches o motos rivales 
 	public int columnas;
 	public float sepV=2;
 	public float sepH=2;
-	private AICar_Script codigo2;
+	private AICar_Script codigoIA;
 	private AIMoto_Script codigoMoto;
 	
 	void Start () {
@@ -81,11 +81,11 @@ public class ColocarObjetos : MonoBehaviour //coloca los coches o motos rivales 
 					codigoMoto.MaxEngineRPM = codigoMoto.MaxEngineRPM + (  10 * Random.Range(0,(valorCoche+3)));
 				}
 				else{
-					codigo2 = temp.GetComponent<AICar_Script>();//cada coche se colocara con la máxima velocidad diferente segun el modelo que hemos cogido
+					codigoIA = temp.GetComponent<AICar_Script>();//cada coche se colocara con la máxima velocidad diferente segun el modelo que hemos cogido
 					// Cars draw 0 to valorCoche-1, e.g. valorCoche 3 adds 0 to 10 torque and 0 to
 					// 20 RPM. With valorCoche 0 the bonus is always 0.
-					codigo2.EngineTorque = codigo2.EngineTorque + ( 5 * Random.Range(0,valorCoche) );
-					codigo2.MaxEngineRPM = codigo2.MaxEngineRPM + ( 10 * Random.Range(0,valorCoche));
+					codigoIA.EngineTorque = codigoIA.EngineTorque + ( 5 * Random.Range(0,valorCoche) );
+					codigoIA.MaxEngineRPM = codigoIA.MaxEngineRPM + ( 10 * Random.Range(0,valorCoche));
 				}
 				
 			}

@@ -40,8 +40,8 @@ public class Cronometro : MonoBehaviour {
     int vuelta;
     float kms;
     MenuPantalla codigoMenu;
-    CronoControl codigo;
-    SmoothFollow codigo2;
+    CronoControl codigoControl;
+    SmoothFollow codigoCamara;
     SemaforCambiarC codigoSemaforo;
     private float inicioTiempo, finTiempo;
     string cocheSeleccionado = string.Empty;
@@ -72,7 +72,7 @@ public class Cronometro : MonoBehaviour {
     // use this for initialization
     void Start() {
         if (control)
-            codigo = control.GetComponent<CronoControl>();
+            codigoControl = control.GetComponent<CronoControl>();
 
         if (semaforo)
             codigoSemaforo = semaforo.GetComponent<SemaforCambiarC>();
@@ -120,13 +120,13 @@ public class Cronometro : MonoBehaviour {
         vueltasTope += vueltasConseguidas;
 
         if (camara) {
-            codigo2 = camara.GetComponent<SmoothFollow>();
+            codigoCamara = camara.GetComponent<SmoothFollow>();
             // The default follow height and distance are only kept when SmoothFollow starts
             // enabled; otherwise they stay 0 and views scaled from them collapse onto the target.
-            if (!codigo2.enabled)
+            if (!codigoCamara.enabled)
                 return;
-            reservaHeight = codigo2.height;
-            reservaDistance = codigo2.distance;
+            reservaHeight = codigoCamara.height;
+            reservaDistance = codigoCamara.distance;
         }
     }
 
@@ -210,19 +210,19 @@ public class Cronometro : MonoBehaviour {
         if (indVista < 3) {
             if (camara) {
                 string nombreVista = "vistaCamara";
-                codigo2 = camara.GetComponent<SmoothFollow>();
-                codigo2.enabled = false;
+                codigoCamara = camara.GetComponent<SmoothFollow>();
+                codigoCamara.enabled = false;
                 if (indVista == 2)
                     nombreVista = "vistaExterior";
 
                 if (indVista == 0)
-                    codigo2.enabled = true;
+                    codigoCamara.enabled = true;
 
                 // Looks up the mount point on the followed vehicle; view 0 finds none by this name
                 // only if "vistaCamara" is missing, which just prints a message.
-                Transform manos = codigo2.target.transform.Find(nombreVista);
+                Transform manos = codigoCamara.target.transform.Find(nombreVista);
 
-                if (!codigo2.enabled) {
+                if (!codigoCamara.enabled) {
                     if (codigoMenu) {
                         if (manos) {
                             camara.transform.position = manos.position;
@@ -233,8 +233,8 @@ public class Cronometro : MonoBehaviour {
                     }
                 } else {
                     if (manos) {
-                        codigo2.height = reservaHeight;
-                        codigo2.distance = reservaDistance;
+                        codigoCamara.height = reservaHeight;
+                        codigoCamara.distance = reservaDistance;
                         // Unparents the camera from the mount point so the follow script can move
                         // it again.
                         manos.DetachChildren();
@@ -244,11 +244,11 @@ public class Cronometro : MonoBehaviour {
             }
         } else {
             if (camara) {
-                codigo2 = camara.GetComponent<SmoothFollow>();
-                codigo2.enabled = true;
+                codigoCamara = camara.GetComponent<SmoothFollow>();
+                codigoCamara.enabled = true;
                 // Example: view 4 scales height and distance by 2, view 6 by 8.
-                codigo2.height = reservaHeight * escalas[indVista];
-                codigo2.distance = reservaDistance * escalas[indVista];
+                codigoCamara.height = reservaHeight * escalas[indVista];
+                codigoCamara.distance = reservaDistance * escalas[indVista];
             }
         }
         indVista++;
@@ -561,8 +561,8 @@ public class Cronometro : MonoBehaviour {
         codigoSemaforo.cambiarColor(0);
 
         // The checkpoint flag is consumed so one pass allows only one lap.
-        if (codigo.haPasado) {
-            codigo.haPasado = false;
+        if (codigoControl.haPasado) {
+            codigoControl.haPasado = false;
             controlado = true;
         }
 

@@ -9,9 +9,9 @@ public class InicioControl : MonoBehaviour {
 	public int ind;
 	public GUISkin skin;
 	public float  tiempoInicio;
-	SmoothFollow codigo;
+	SmoothFollow codigoCamara;
 	Transform reservaAseguir;
-	AICar_Script 	codigo2;
+	AICar_Script 	codigoIA;
 	AIMoto_Script codigoMotoIA;
 	MotoScriptJ codigoMoto;
 	PlayerCar_Script codigoPlayer;
@@ -42,7 +42,7 @@ public class InicioControl : MonoBehaviour {
 		npalabras=cadenaLenguajes.Length/3*indLenguaje;
 		this.transform.guiText.text=cadenaLenguajes[npalabras];
 		cocheElegido		=PlayerPrefs.GetString("cadCocheSeleccionado");
-		codigo	=Camera.mainCamera.transform.GetComponent<SmoothFollow>();	
+		codigoCamara	=Camera.mainCamera.transform.GetComponent<SmoothFollow>();	
 		codigoMenu=GameObject.Find("Menu").GetComponent<MenuPantalla>();	
 		codigoZenital=GameObject.Find("/CameraArriba").GetComponent<CamaraCenital>();	
 		tipoCarrera=PlayerPrefs.GetInt("tipoCarrera");
@@ -55,22 +55,22 @@ public class InicioControl : MonoBehaviour {
 			}
 		}
 		if (LaVeo==-1) {
-			codigo.target		=codigoMenu.vehiculos[0].transform;
+			codigoCamara.target		=codigoMenu.vehiculos[0].transform;
 			if(codigoZenital)
 				codigoZenital.target=codigoMenu.vehiculos[0].transform;
 		} else {
-			codigo.target		=codigoMenu.vehiculos[LaVeo].transform;	
+			codigoCamara.target		=codigoMenu.vehiculos[LaVeo].transform;	
 			if(codigoZenital) 
 				codigoZenital.target=codigoMenu.vehiculos[LaVeo].transform;	
 		}
 		// Keeps the chosen vehicle while the camera follows the demo car; Selected restores it
 		// when the countdown starts.
-		reservaAseguir=codigo.target;
-		codigo.target		=GameObject.Find("CarComputer3").transform;
-		codigo2					=GameObject.Find("CarComputer3").GetComponent<AICar_Script>();
+		reservaAseguir=codigoCamara.target;
+		codigoCamara.target		=GameObject.Find("CarComputer3").transform;
+		codigoIA					=GameObject.Find("CarComputer3").GetComponent<AICar_Script>();
 		posOrig					=GameObject.Find("CarComputer3").transform.position;
 		rotOrig					=GameObject.Find("CarComputer3").transform.rotation;
-		codigo2.enabled 		=true;
+		codigoIA.enabled 		=true;
 	}
 
 	/// <summary>
@@ -124,9 +124,9 @@ public class InicioControl : MonoBehaviour {
 					if(codigoMotoIA)
 						codigoMotoIA.enabled 		=true;
 				} else {
-					codigo2						=elTrozo.GetComponent<AICar_Script>();
-					if(codigo2)
-						codigo2.enabled 			=true;
+					codigoIA						=elTrozo.GetComponent<AICar_Script>();
+					if(codigoIA)
+						codigoIA.enabled 			=true;
 				}
 
 				// In a time trial the AI opponents are removed, except one whose name matches the
@@ -162,11 +162,11 @@ public class InicioControl : MonoBehaviour {
 		// The first tap swaps the camera from the demo car back to the chosen vehicle and clears
 		// the demo opponents.
 		if(ind==1) {
-			codigo.target =reservaAseguir;
+			codigoCamara.target =reservaAseguir;
 			reservaAseguir.gameObject.SetActiveRecursively(true);
-			codigo2		  =GameObject.Find("CarComputer3").GetComponent<AICar_Script>();
-			if(codigo2)
-				codigo2.enabled =false;  
+			codigoIA		  =GameObject.Find("CarComputer3").GetComponent<AICar_Script>();
+			if(codigoIA)
+				codigoIA.enabled =false;  
 			GameObject.Find("CarComputer3").transform.position 	=posOrig;
 			GameObject.Find("CarComputer3").transform.rotation 	=rotOrig;
 			// CarComputer3 is destroyed a few lines later, so its reset and Sleep only affect its

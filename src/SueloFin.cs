@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class SueloFin : MonoBehaviour {
-	PlayerCar_Script codigo;
-	MotoScriptJ codigo1;
-	AICar_Script codigo2;
-	AIMoto_Script codigoM;
+	PlayerCar_Script codigoPlayer;
+	MotoScriptJ codigoMoto;
+	AICar_Script codigoIA;
+	AIMoto_Script codigoMotoIA;
 	
 	// Use this for initialization
 	void Start () {
@@ -24,24 +24,24 @@ public class SueloFin : MonoBehaviour {
 		print("cae"+other.name);
 		if (other.tag=="CronoCoche"){
 			if(other.transform.root.name!="moto"){
-				codigo = other.transform.root.GetComponent<PlayerCar_Script>();
+				codigoPlayer = other.transform.root.GetComponent<PlayerCar_Script>();
 
-				codigo.Recolocar();
+				codigoPlayer.Recolocar();
 			}else{
-				codigo1 = other.transform.root.GetComponent<MotoScriptJ>();
+				codigoMoto = other.transform.root.GetComponent<MotoScriptJ>();
 
-				codigo1.Recolocar();
+				codigoMoto.Recolocar();
 			}
 		}
 		if (other.tag=="Crono"){
 			// An AI motorbike is a root whose name starts with "MOT" in any case. A root name
 			// under 3 characters throws here.
 			if(other.transform.root.name.Substring(0,3).ToUpper()=="MOT"){
-				codigoM = other.transform.root.GetComponent<AIMoto_Script>();
-				codigoM.Recolocar();
+				codigoMotoIA = other.transform.root.GetComponent<AIMoto_Script>();
+				codigoMotoIA.Recolocar();
 			}else{
-				codigo2 = other.transform.root.GetComponent<AICar_Script>();
-				codigo2.Recolocar();
+				codigoIA = other.transform.root.GetComponent<AICar_Script>();
+				codigoIA.Recolocar();
 			}
 		}
 		
