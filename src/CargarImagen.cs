@@ -75,13 +75,13 @@ public class CargarImagen : MonoBehaviour {
 	
 	//funcion para buscar y cargar el texture en la ruta especifica segun su numero de imagen en especifico
 	void CargaFichero(){
-		string tru=Convert.ToString(num);//se convierten a String el número de pantalla
+		string nombre=Convert.ToString(num);//se convierten a String el número de pantalla
 		string ruta = Application.persistentDataPath+"/";//ruta del fichero
 		
 		// The name is Screen followed by the decimal number, e.g. num 3 reads Screen3.png.
-		FileInfo informacion = new FileInfo(ruta+"Screen"+tru+".png");//detecta el fichero que se le pide
+		FileInfo informacion = new FileInfo(ruta+"Screen"+nombre+".png");//detecta el fichero que se le pide
 		if(informacion.Exists==true){//si existe se procede a cargarlo en la textura
-			FileStream fsCarga = new FileStream(ruta+"Screen"+tru+".png",FileMode.OpenOrCreate,FileAccess.ReadWrite);//carga el fichero
+			FileStream fsCarga = new FileStream(ruta+"Screen"+nombre+".png",FileMode.OpenOrCreate,FileAccess.ReadWrite);//carga el fichero
 			byte[] buf = new byte[fsCarga.Length];//array de bytes para guardar la imagen que queremos cargar
 			fsCarga.Read(buf, 0, buf.Length);//leo dentro de la imagen y la guardo en el buffer de bytes
 			

@@ -113,26 +113,26 @@ public class InicioControl : MonoBehaviour {
 		// advancing the text.
 		if(ind>=3){
 
-			GameObject[] buscaMot= GameObject.FindGameObjectsWithTag("CarComputer");
+			GameObject[] rivales= GameObject.FindGameObjectsWithTag("CarComputer");
 		
-			foreach (GameObject elTrozo in buscaMot)
+			foreach (GameObject rival in rivales)
 			{
 				// Substring(0,3) throws if a CarComputer-tagged object has a name shorter than
 				// three characters.
-				if (elTrozo.name.Substring(0,3)=="Mot") {
-					codigoMotoIA			=elTrozo.GetComponent<AIMoto_Script>();
+				if (rival.name.Substring(0,3)=="Mot") {
+					codigoMotoIA			=rival.GetComponent<AIMoto_Script>();
 					if(codigoMotoIA)
 						codigoMotoIA.enabled 		=true;
 				} else {
-					codigoIA						=elTrozo.GetComponent<AICar_Script>();
+					codigoIA						=rival.GetComponent<AICar_Script>();
 					if(codigoIA)
 						codigoIA.enabled 			=true;
 				}
 
 				// In a time trial the AI opponents are removed, except one whose name matches the
 				// chosen vehicle.
-				if (tipoCarrera==1 && cocheElegido!=elTrozo.name)
-					Destroy(elTrozo);
+				if (tipoCarrera==1 && cocheElegido!=rival.name)
+					Destroy(rival);
 			}
 		
 
@@ -183,12 +183,12 @@ public class InicioControl : MonoBehaviour {
 				Destroy(adestruir);
 
 			if (tipoCarrera==1) {
-				GameObject[] buscaCarro= GameObject.FindGameObjectsWithTag("CarComputer");
+				GameObject[] rivales= GameObject.FindGameObjectsWithTag("CarComputer");
 		
-				foreach (GameObject elTrozo in buscaCarro)
+				foreach (GameObject rival in rivales)
 				{
-					if (cocheElegido!=elTrozo.name)
-						Destroy(elTrozo);
+					if (cocheElegido!=rival.name)
+						Destroy(rival);
 				}
 			
 			}
