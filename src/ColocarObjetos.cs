@@ -55,10 +55,8 @@ public class ColocarObjetos : MonoBehaviour //coloca los coches o motos rivales 
 	    int j=0;
 		//se guarda la rotacion actual de el objeto la cadena del nombre esque en el momento de importar a este actua de la misma forma tanto 
 		//como en una moto como en cualquier otro coche por eso se usa una sola cadena de trabajo con dos comportamientos diferentes
-		Vector3 rotacion = new Vector3();
-		Vector3 aux2 = transform.eulerAngles;
 		//rotacion guarda el y para poder despues girar el objeto en el sitio que le corresponde
-		rotacion = new Vector3(aux2.x, transform.eulerAngles.y, transform.eulerAngles.z);
+		Vector3 rotacion = transform.eulerAngles;
 		string cad = "Car";
 		if(objeto.name=="MotoIA")
 			cad = "Mot";

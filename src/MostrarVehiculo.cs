@@ -26,14 +26,11 @@ public class MostrarVehiculo : MonoBehaviour {
 		// dir follows the acceleration, smoothed over about half a second.
 		dir = Vector3.Lerp(dir, Input.acceleration, Time.deltaTime / 0.5f);
 		
-		float rollDeterminado,pitchDeterminado;
 		// Tilt beyond 0.2 g on an axis gives the full rotation of 1 degree per frame.
 		float pitch =Mathf.Clamp(-dir.y * 5, -1, 1);
 		float roll =Mathf.Clamp(-dir.x * 5, -1, 1);
-		rollDeterminado=roll;
-		pitchDeterminado = pitch;
 		
-		miraa[index].transform.Rotate( new Vector3 (rollDeterminado*1,pitchDeterminado*1,0));
+		miraa[index].transform.Rotate( new Vector3 (roll,pitch,0));
 	}
 
 
