@@ -450,7 +450,6 @@ string[] cadenaLenguajes = {"VEHICULOS"	,"CIRCUITOS"		,"JUGAR" 		,"AYUDA"		,"SAL
 			 	print ("000000000000"+carpeta);
 				System.IO.BinaryReader reader = new System.IO.BinaryReader (file); 
 				print ("11111111"+carpeta);
-				 cocheLeido=string.Empty ;
 				try {
 				 cocheLeido=reader.ReadString();
 				 tiempoLeido=reader.ReadSingle() ;
